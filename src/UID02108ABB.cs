@@ -932,6 +932,8 @@ namespace Ixlelin.UserPanel
                 if (objMExist.IsPersistent)
                 {
                     Trans.DoDeleteObject(objMExist);
+                    var objDocsPermission = new ZZDocsPermission();
+                    objDocsPermission.Clear();
                 }
                 else
                 {
