@@ -190,4 +190,27 @@ INSERT INTO ZZCAPTION (UID_CODE, LABEL_ID, LOGON_LANG, CAPTION) VALUES
 ('UID02108A', 'lbl_NotAccessRight', 'en', 'no right to view'),
 ('UID02108A', 'lbl_NotAddnewRight', 'en', 'no right to add'),
 ('UID02108A', 'lbl_NotUpdateRight', 'en', 'no right to update'),
-('UID02108A', 'lbl_NotDeleteRight', 'en', 'no right to delete');
+('UID02108A', 'lbl_NotDeleteRight', 'en', 'no right to delete'),
+('UID02108A', 'lbl_First', 'en', 'First'),
+('UID02108A', 'lbl_Prev', 'en', 'Previous'),
+('UID02108A', 'lbl_Next', 'en', 'Next'),
+('UID02108A', 'lbl_Last', 'en', 'Last'),
+('UID02108A', 'lbl_Add', 'en', 'Add'),
+('UID02108A', 'lbl_Edit', 'en', 'Edit'),
+('UID02108A', 'lbl_Delete', 'en', 'Delete'),
+('UID02108A', 'lbl_Save', 'en', 'Save'),
+('UID02108A', 'lbl_Cancel', 'en', 'Cancel'),
+('UID02108A', 'lbl_Lookup', 'en', 'Look up'),
+('UID02108A', 'lbl_Pick', 'en', 'Pick');
+
+-- The list and the pickers. A list query is plain SELECT text, to which the list appends its
+-- WHERE; a name query takes the typed code as @value and the session's language as @lang.
+INSERT INTO ZZUSQL (USQL_CODE, SQL_TEXT) VALUES
+('QID02108A', 'SELECT ZNRIGHTM.ROLE_CODE, ZNRIGHTM.LOGON_ID, ZNRIGHTM.UID_CODE, ZNRIGHTM.ALLOW_ACCESS, ZNRIGHTM.ALLOW_ADDNEW, ZNRIGHTM.ALLOW_UPDATE, ZNRIGHTM.ALLOW_DELETE, ZNRIGHTM.ALLOW_POSTE FROM ZNRIGHTM'),
+('QDD02108A', 'SELECT ROLE_CODE, ROLE_NAME01 FROM ZNROLETM UNION SELECT LOGON_ID, USER_NAME01 FROM ZNUSERTM UNION SELECT UID_CODE, ABBR_NAME FROM ZUPRGHDM'),
+('BXD20016A', 'SELECT ROLE_CODE, ROLE_NAME01 FROM ZNROLETM'),
+('BXD20018A', 'SELECT LOGON_ID, USER_NAME01 FROM ZNUSERTM'),
+('BXD20017A', 'SELECT UID_CODE, ABBR_NAME FROM ZUPRGHDM'),
+('BXD20183A', 'SELECT ROLE_NAME01 FROM ZNROLETM WHERE ROLE_CODE = @value'),
+('BXD20182A', 'SELECT USER_NAME01 FROM ZNUSERTM WHERE LOGON_ID = @value'),
+('BXD20297A', 'SELECT COALESCE((SELECT CAPTION FROM ZZCAPTION WHERE UID_CODE = @value AND LABEL_ID = ''lbl_'' || @value AND LOGON_LANG = @lang), ABBR_NAME) AS UID_NAME01 FROM ZUPRGHDM WHERE UID_CODE = @value');

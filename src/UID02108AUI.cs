@@ -116,8 +116,7 @@ namespace Ixlelin.UserPanel
 
         public override void OnUserDef(string  cAction_Code,string cDefined_Code)
         {
-      
-        
+            _UserDef(cAction_Code,cDefined_Code);
         }
         
         
@@ -342,6 +341,12 @@ namespace Ixlelin.UserPanel
             // Taken from the business logic after every retrieve, so the toolbar in Render
             // reflects whether a row was found.
             DATA_STATUS=oBusinessLogic.DATA_STATUS;
+            
+            // A retrieve that found nothing, or lacked the right, shows why and keeps the form.
+            if(_eUID02108A.Exceptions.Count>0) {
+                oWindow.Exceptions=_eUID02108A.Exceptions;
+                return;
+            }
             
             ZZTrace.Write(ZFILE_NAME,"cDefined_Code ="+ cDefined_Code);
             
@@ -1179,16 +1184,15 @@ namespace Ixlelin.UserPanel
                     foreach(XContext Item in _ZZCDF.ZZCDFS) {
                         AComponent _WebControl;
                     
-                        // The control type comes from the field row. "D" in CDF_TP_CODE gives a
-                        // date box, "L" or "N" in CDF_CODE gives a check box or a float box, and
-                        // anything else gives a text box.
+                        // The control type comes from CDF_TP_CODE: "D" gives a date box, "L" a
+                        // check box, "N" a float box, and anything else gives a text box.
                         if(Item.getValue("CDF_TP_CODE")=="D") { //--1.For DateBox
                             _WebControl = new WebDateBox();
                             
-                        }else if(Item.getValue("CDF_CODE")=="L") { //--2.For Checkbox
+                        }else if(Item.getValue("CDF_TP_CODE")=="L") { //--2.For Checkbox
                             _WebControl = new WebCheckBox();
                             
-                        }else if(Item.getValue("CDF_CODE")=="N") {
+                        }else if(Item.getValue("CDF_TP_CODE")=="N") {
                             _WebControl = new WebFloatBox();
                             
                         }else {

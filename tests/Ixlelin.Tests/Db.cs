@@ -2,6 +2,10 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Web;
 using Dot.StreamObject;
 using Ixlelin.Framework.Business;
 using Ixlelin.Framework.Util;
@@ -15,6 +19,16 @@ namespace Ixlelin.Tests
     /// <summary>The test database: reloaded with the demo rows and sessions before each test.</summary>
     public static class Db
     {
+        static Db()
+        {
+            // The first HttpContext makes Mono read settings through its web configuration, which
+            // needs a web host; outside one, the tests keep reading this project's App.config.
+            var flags = BindingFlags.NonPublic | BindingFlags.Static;
+            var client = typeof(ConfigurationManager).GetField("configSystem", flags).GetValue(null);
+            new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(TextWriter.Null));
+            typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", flags).Invoke(null, new[] { client });
+        }
+
         public static void Reset()
         {
             // DELETE, not TRUNCATE: a context that a test left open still holds its share locks.
@@ -63,6 +77,37 @@ namespace Ixlelin.Tests
             };
             logic.Initialize();
             return logic;
+        }
+
+        /// <summary>
+        /// The HTML that a handler answers to a request whose query holds these names and values;
+        /// the page's own form posts no others.
+        /// </summary>
+        public static string Get(IHttpHandler handler, params string[] nameValues)
+        {
+            var output = new StringWriter();
+            string query = string.Join("&", Enumerable.Range(0, nameValues.Length / 2).Select(i => nameValues[2 * i] + "=" + HttpUtility.UrlEncode(nameValues[2 * i + 1])));
+            var context = new HttpContext(new HttpRequest("", "http://127.0.0.1/UID02108A.aspx", query), new HttpResponse(output));
+            HttpContext.Current = context;
+            handler.ProcessRequest(context);
+            return output.ToString();
+        }
+
+        public static string Page(params string[] nameValues)
+        {
+            return Get(new UID02108AUI(), nameValues);
+        }
+
+        /// <summary>The value of the input of that name, and whether it may be edited.</summary>
+        public static string Value(string html, string name)
+        {
+            var match = Regex.Match(html, "name=\"" + name + "\" value=\"([^\"]*)\"( readonly| onclick)?");
+            return match.Success ? match.Groups[1].Value + (match.Groups[2].Value == "" ? "" : " (read-only)") : null;
+        }
+
+        public static bool Checked(string html, string name)
+        {
+            return html.Contains("name=\"" + name + "\" value=\"True\" checked");
         }
 
         private static string Top(string path)

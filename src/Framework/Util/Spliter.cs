@@ -35,6 +35,8 @@ namespace Ixlelin.Framework.Util
             }
         }
 
+        public IEnumerable<string> Names { get { return _Parts.Keys; } }
+
         public string this[string name]
         {
             get
