@@ -295,6 +295,10 @@ namespace Ixlelin.UserPanel
                     objWebPanels["UID02108A","column"]=oBusinessLogic.COLUMN_REFX;
                 }
 
+                // The business logic searches each column of COLUMN_REFX for the search text.
+                foreach(string cColumn in oBusinessLogic.COLUMN_REFX.Split(new char[]{';'},StringSplitOptions.RemoveEmptyEntries)) {
+                    objXEventArgs.Data[cColumn]=objWebLookup.Text;
+                }
           
             }else if(cDefined_Code=="PICKUP") {
               string strZZEventOpts;
