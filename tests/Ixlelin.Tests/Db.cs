@@ -101,8 +101,8 @@ namespace Ixlelin.Tests
         /// <summary>The value of the input of that name, and whether it may be edited.</summary>
         public static string Value(string html, string name)
         {
-            var match = Regex.Match(html, "name=\"" + name + "\" value=\"([^\"]*)\"( readonly| onclick)?");
-            return match.Success ? match.Groups[1].Value + (match.Groups[2].Value == "" ? "" : " (read-only)") : null;
+            var match = Regex.Match(html, "name=\"" + name + "\" value=\"([^\"]*)\"( checked)?( readonly| onclick)?");
+            return match.Success ? match.Groups[1].Value + (match.Groups[3].Value == "" ? "" : " (read-only)") : null;
         }
 
         public static bool Checked(string html, string name)
