@@ -22,12 +22,6 @@ namespace Ixlelin.Tests
             return string.Join(",", entity.Exceptions.Select(e => e.Name + ":" + e.Logistic));
         }
 
-        private static string Rights(string where)
-        {
-            var row = Db.Query("SELECT * FROM ZNRIGHTM WHERE " + where).Rows[0];
-            return string.Join(",", new[] { "ACCESS", "ADDNEW", "UPDATE", "DELETE", "POSTE" }.Select(r => row["ALLOW_" + r]));
-        }
-
         [Fact]
         public void VerifyReportsMissingAndUnknownCodesAndTakesStoredForm()
         {
@@ -78,7 +72,7 @@ namespace Ixlelin.Tests
             var row = Db.Query("SELECT * FROM ZNRIGHTM WHERE ROLE_CODE = 'SAL' AND LOGON_ID = 'Everyone' AND UID_CODE = 'UID00102A'").Rows[0];
             Assert.Equal("ADMIN|A1||A3|40", row["ZADD_USER"] + "|" + row["ZSECURITY_CODE1"] + "|" + row["ZSECURITY_CODE2"] + "|" + row["ZSECURITY_CODE3"] + "|" + row["ZSECURITY_RIGHT"]);
             Assert.False(row["ZADD_DATE"] is System.DBNull);
-            Assert.Equal("True,False,False,False,True", Rights("ROLE_CODE = 'SAL' AND UID_CODE = 'UID00102A'"));
+            Assert.Equal("True,False,False,False,True", Db.Rights("ROLE_CODE = 'SAL' AND UID_CODE = 'UID00102A'"));
 
             Assert.Equal("UID_CODE:DataExist", Failures(Db.Logic("ADMIN").AddNew(Row("SAL", "Everyone", "UID00102A"))));
             Assert.Equal("UID02108A:NotAddnewRight", Failures(Db.Logic("CLERK").AddNew(Row("SAL", "", "UID00102A"))));
@@ -95,7 +89,7 @@ namespace Ixlelin.Tests
             Assert.Equal("", Failures(updated));
             Assert.Equal("ADMIN|ADMIN|Carl Clerk", updated.UZADD_USER + "|" + updated.UZCHG_USER + "|" + updated.USER_NAME01);
             Assert.NotEqual("", updated.UZCHG_DATE);
-            Assert.Equal("False,False,True,True,False", Rights("ROLE_CODE = 'CLK' AND UID_CODE = 'UID00102A'"));
+            Assert.Equal("False,False,True,True,False", Db.Rights("ROLE_CODE = 'CLK' AND UID_CODE = 'UID00102A'"));
             Assert.Equal("ADMIN", Db.Query("SELECT ZCHG_USER FROM ZNRIGHTM WHERE ROLE_CODE = 'CLK' AND UID_CODE = 'UID00102A'").Rows[0][0]);
 
             Assert.Equal("ROLE_CODE:DataMiss,LOGON_ID:DataMiss,UID_CODE:DataMiss,ROLE_CODE:DataMiss,UID_CODE:DataMiss", Failures(Db.Logic("ADMIN").Update(Row("", "", ""))));

@@ -65,6 +65,13 @@ namespace Ixlelin.Tests
             }
         }
 
+        /// <summary>The five flags of the first rights row that the condition picks.</summary>
+        public static string Rights(string where)
+        {
+            var row = Query("SELECT * FROM ZNRIGHTM WHERE " + where).Rows[0];
+            return string.Join(",", new[] { "ACCESS", "ADDNEW", "UPDATE", "DELETE", "POSTE" }.Select(r => row["ALLOW_" + r]));
+        }
+
         /// <summary>The business logic as the page sets it up for a logon of session DEMO.</summary>
         public static UID02108ABB Logic(string logon)
         {

@@ -76,7 +76,7 @@ namespace Ixlelin.Tests
             Assert.Equal("Sally Seller (read-only)", Db.Value(html, "Txt_VARIABLE_USER_NAME01"));
             Assert.Equal("Stock on hand (read-only)", Db.Value(html, "Txt_VARIABLE_UID_NAME01"));
             Assert.Contains("id=\"Txt_ZNRIGHTM_UZADD_USER\">ADMIN<", html);
-            Assert.Equal("True,False,True,False,False|ADMIN", Rights("LOGON_ID = 'SALLY'") + "|" + Db.Query("SELECT ZADD_USER FROM ZNRIGHTM WHERE LOGON_ID = 'SALLY'").Rows[0][0]);
+            Assert.Equal("True,False,True,False,False|ADMIN", Db.Rights("LOGON_ID = 'SALLY'") + "|" + Db.Query("SELECT ZADD_USER FROM ZNRIGHTM WHERE LOGON_ID = 'SALLY'").Rows[0][0]);
 
             // A failed save says why, keeps the form open and stores nothing.
             html = Db.Page("ZZLiveBlock", "DEMO", "ZZXNowBlock", "UID02108A", "ZZXNowState", "ADDNEW", "ZZEventArgs", "ADDNEW", "ZZEventStatus", "VIEW", "Txt_ZNRIGHTM_UID_CODE", "UID00102A");
@@ -84,12 +84,6 @@ namespace Ixlelin.Tests
             Assert.Equal("UID00102A", Db.Value(html, "Txt_ZNRIGHTM_UID_CODE"));
             Assert.Contains("Program: already exists UID00102A", Post("ADDNEW", "VIEW", "SAL", "SALLY", "UID00102A"));
             Assert.Equal(5, Db.Query("SELECT 1 FROM ZNRIGHTM").Rows.Count);
-        }
-
-        private static string Rights(string where)
-        {
-            var row = Db.Query("SELECT * FROM ZNRIGHTM WHERE " + where).Rows[0];
-            return string.Join(",", new[] { "ACCESS", "ADDNEW", "UPDATE", "DELETE", "POSTE" }.Select(r => row["ALLOW_" + r]));
         }
 
         [Fact]
@@ -103,7 +97,7 @@ namespace Ixlelin.Tests
             Assert.Contains("XEvent('UPDATE','VIEW','')\">Save", html);
 
             html = Post("UPDATE", "VIEW", "CLK", "CLERK", "UID00102A", "Txt_ZNRIGHTM_ALLOW_POSTE", "True");
-            Assert.Equal("False,False,False,False,True|ADMIN", Rights("UID_CODE = 'UID00102A'") + "|" + Db.Query("SELECT ZCHG_USER FROM ZNRIGHTM WHERE UID_CODE = 'UID00102A'").Rows[0][0]);
+            Assert.Equal("False,False,False,False,True|ADMIN", Db.Rights("UID_CODE = 'UID00102A'") + "|" + Db.Query("SELECT ZCHG_USER FROM ZNRIGHTM WHERE UID_CODE = 'UID00102A'").Rows[0][0]);
             Assert.Contains("id=\"Txt_ZNRIGHTM_UZCHG_USER\">ADMIN<", html);
         }
 
