@@ -348,7 +348,8 @@ namespace Ixlelin.UserPanel
             }
 
             // The data-permission filter is applied last, after all branch conditions, under
-            // whatever TABLE_NAME _DataPermission holds at this point.
+            // ZNRIGHTM's permission, since earlier lookups leave TABLE_NAME at another table.
+            _DataPermission.TABLE_NAME = "ZNRIGHTM";
             _DataPermission.AccessCondition(objCondition);
             ZZTrace.Write(ZFILE_NAME, "SQLString=" + objRetrieveEntity.SqlString);
             var objZNRIGHTMEntityContainer = Trans.DoAsEntityContainer(objRetrieveEntity);
@@ -751,7 +752,9 @@ namespace Ixlelin.UserPanel
             objCondition.AddEqualTo("LOGON_ID", _Entity.LOGON_ID);
             objCondition.AddEqualTo("UID_CODE", _Entity.UID_CODE);
             // UpdateCondition limits the match to rows this logon may update, so a row outside
-            // that scope is reported as DataNotFd rather than as a permission error.
+            // that scope is reported as DataNotFd rather than as a permission error. Verify has
+            // left TABLE_NAME at the program table, so it is set back to ZNRIGHTM first.
+            _DataPermission.TABLE_NAME = "ZNRIGHTM";
             _DataPermission.UpdateCondition(objCondition);
             ZZTrace.Write(ZFILE_NAME, "SQLString=" + objRetrieveEntity.SqlString);
             var objMExist = Trans.DoAsEntity(objRetrieveEntity);
@@ -925,6 +928,7 @@ namespace Ixlelin.UserPanel
             objCondition.AddEqualTo("UID_CODE", _Entity.UID_CODE);
             // DeleteCondition limits the match to rows this logon may delete. A row outside that
             // scope gives DataNotFd.
+            _DataPermission.TABLE_NAME = "ZNRIGHTM";
             _DataPermission.DeleteCondition(objCondition);
             var objMExist = Trans.DoAsEntity(objRetrieveEntity);
             if (objMExist != null)

@@ -93,6 +93,8 @@ namespace Ixlelin.Tests
             Assert.Equal("ADMIN", Db.Query("SELECT ZCHG_USER FROM ZNRIGHTM WHERE ROLE_CODE = 'CLK' AND UID_CODE = 'UID00102A'").Rows[0][0]);
 
             Assert.Equal("ROLE_CODE:DataMiss,LOGON_ID:DataMiss,UID_CODE:DataMiss,ROLE_CODE:DataMiss,UID_CODE:DataMiss", Failures(Db.Logic("ADMIN").Update(Row("", "", ""))));
+            Db.Sql("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1) VALUES ('ADMIN', 'ZNRIGHTM', 'S1')");
+            Assert.Equal("UID_CODE:DataNotFd", Failures(Db.Logic("ADMIN").Update(Row("CLK", "CLERK", "UID00102A"))));
             Db.Sql("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE2) VALUES ('ADMIN', 'ZUPRGHDM', 'X2')");
             Assert.Equal("UID_CODE:DataNotFd", Failures(Db.Logic("ADMIN").Update(Row("CLK", "CLERK", "UID00102A"))));
             Assert.Equal("UID02108A:NotUpdateRight", Failures(Db.Logic("CLERK").Update(Row("CLK", "CLERK", "UID00102A"))));
@@ -112,6 +114,12 @@ namespace Ixlelin.Tests
             Assert.Equal("LOGON_ID:DataMiss", Failures(Db.Logic("ADMIN").Delete(Row("SAL", "", ""))));
             Assert.Equal("UID_CODE:DataNotFd", Failures(Db.Logic("ADMIN").Delete(Row("SAL", "Everyone", "UID00101A"))));
             Assert.Equal("UID02108A:NotDeleteRight", Failures(Db.Logic("CLERK").Delete(Row("CLK", "CLERK", "UID00102A"))));
+
+            // After Verify's lookups on the same logic, the delete still keeps to the rights rows' permission.
+            Db.Sql("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1) VALUES ('ADMIN', 'ZNRIGHTM', 'S1')");
+            logic = Db.Logic("ADMIN");
+            logic.Verify(Row("CLK", "CLERK", "UID00102A"));
+            Assert.Equal("UID_CODE:DataNotFd", Failures(logic.Delete(Row("CLK", "CLERK", "UID00102A"))));
         }
 
         private static UID02108AEntity Retrieve(UID02108ABB logic, string code, string uid = "")
@@ -144,6 +152,9 @@ namespace Ixlelin.Tests
             Db.Sql("DELETE FROM ZNRIGHTM WHERE UID_CODE <> 'UID02108A'; UPDATE ZNRIGHTM SET ZSECURITY_CODE1 = 'S9'");
             Db.Sql("INSERT INTO ZZDATAAUTH (LOGON_ID, TABLE_NAME, SECURITY_CODE1) VALUES ('ADMIN', 'ZNRIGHTM', 'S1')");
             Assert.Equal("UID_CODE:DataBlank", Failures(Retrieve(Db.Logic("ADMIN"), "LAST")));
+            logic = Db.Logic("ADMIN");
+            logic.Verify(Row("ADM", "ADMIN", "UID02108A"));
+            Assert.Equal("UID_CODE:DataBlank", Failures(Retrieve(logic, "LAST")));
         }
 
         [Fact]
