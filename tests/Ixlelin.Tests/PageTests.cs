@@ -15,6 +15,7 @@ namespace Ixlelin.Tests
         [Fact]
         public void OpeningShowsTheFormOnlyToALiveSessionWithAccess()
         {
+            Db.Sql("INSERT INTO ZZCDF (UID_CODE, CDF_CODE, CDF_TP_CODE, CDF_NAME01, ORDINAL) VALUES ('UID02108A', 'HOURS', 'N', 'Hours', 114000)");
             string html = Db.Page("ZZLiveBlock", "DEMO");
             foreach (string name in new[] { "ROLE_CODE", "LOGON_ID", "UID_CODE" })
             {
@@ -26,6 +27,7 @@ namespace Ixlelin.Tests
             Assert.NotNull(Db.Value(html, "Txt_VARIABLE_USER_NAME01"));
             Assert.Contains("type=\"checkbox\" name=\"Txt_ZNRIGHTM_ALLOW_POSTE\"", html);
             Assert.Contains("type=\"checkbox\" name=\"Txt_CDF_AUDITED\"", html);
+            Assert.Contains("type=\"number\" name=\"Txt_CDF_HOURS\"", html);
             Assert.Contains("XEvent('RETRIEVE;FIRST','VIEW','')\">First", html);
             Assert.Contains("Txt_ZNRIGHTM_USECURITY_CODE1", html);
             Assert.DoesNotContain("Txt_ZNRIGHTM_USECURITY_CODE1", Db.Page("ZZLiveBlock", "CLERK"));
