@@ -620,11 +620,11 @@ namespace Ixlelin.UserPanel
                     // non-empty.
                     if(objWebOption.Text!="" && objWebLookup.Text!="")  {
 
-                            string strZNROLETM;
-                            strZNROLETM="";
-                            strZNROLETM+=";ZNRIGHTM.ROLE_CODE";
-                            strZNROLETM+=";ZNRIGHTM.LOGON_ID";
-                            strZNROLETM+=";ZNRIGHTM.UID_CODE";
+                            string strRESULT_COLUMN;
+                            strRESULT_COLUMN="";
+                            strRESULT_COLUMN+=";ZNRIGHTM.ROLE_CODE";
+                            strRESULT_COLUMN+=";ZNRIGHTM.LOGON_ID";
+                            strRESULT_COLUMN+=";ZNRIGHTM.UID_CODE";
                             ZZTrace.Write(ZFILE_NAME,"lookup_xxxxxx" +objWebOption.Text);
                             // An option holding ';' is a saved column list and is searched as
                             // any-column. The bare marker is expanded to the three key columns.
@@ -633,7 +633,7 @@ namespace Ixlelin.UserPanel
                                oWebWxfPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",objWebOption.Text,objWebLookup.Text);
                             }else {
                                if(objWebOption.Text=="ZZLOOKUP_ANY_COLUMN") {
-                                   oWebWxfPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",strZNROLETM,objWebLookup.Text);
+                                   oWebWxfPanel.AddXWhereClause("ZZLOOKUP_ANY_COLUMN",strRESULT_COLUMN,objWebLookup.Text);
                                }else {
                                     oWebWxfPanel.AddXWhereClause("",objWebOption.Text,objWebLookup.Text);
                                }
