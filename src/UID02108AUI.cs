@@ -301,12 +301,10 @@ namespace Ixlelin.UserPanel
                 }
           
             }else if(cDefined_Code=="PICKUP") {
-              string strZZEventOpts;
-              strZZEventOpts=objXStatus["ZZEventOpts"];
               
               // Event options arrive as name=value pairs separated by '|', with each value Base64
               // encoded. A key that is absent yields whatever Spliter returns for an unknown name.
-              Spliter _Spliter = new Spliter(strZZEventOpts);
+              Spliter _Spliter = new Spliter(objXStatus["ZZEventOpts"]);
               _Spliter.Separator= '|';
               _Spliter.Separatorb='=';
               _Spliter.DecodeBase64= true;
@@ -793,11 +791,10 @@ namespace Ixlelin.UserPanel
             // When the status carries no language, the session's language is used and written back
             // into the status, so later requests already have it.
             if(LOGON_LANG=="") {
-                Object _Object=_XLiveManagement[ZZLiveBlock];
-                if(_Object==null) {
+                XLiveBlock _XLiveBlock=_XLiveManagement[ZZLiveBlock];
+                if(_XLiveBlock==null) {
                     
                 }else {
-                    XLiveBlock _XLiveBlock = (XLiveBlock)_Object;
                     LOGON_LANG= _XLiveBlock.LOGON_LANG;
                     
                     objXStatus["LOGON_LANG"]=LOGON_LANG;
@@ -867,7 +864,6 @@ namespace Ixlelin.UserPanel
                     oBusinessLogic.ZZLOGON_ID=ZZLOGON_ID;
                     
                    
-                    string  cSearch_Name="";
 
                     objULabel.LoadCaption();
                     
@@ -1318,7 +1314,6 @@ namespace Ixlelin.UserPanel
                     // Shows this screen's own code in the XUID caption.
                     objZNRIGHTM_XUID_CODE.Text="UID02108A";
                     oXForm.AuthObject(objZNRIGHTM_XUID_CODE);
-                    string strXUID_CODE=objULabel.Caption(UID_CODE,"lbl_XUID_CODE");
                     
                     //Build Function  /Stage XAction_Pattern_A,printer,...
                     _XDepend.XAction();
