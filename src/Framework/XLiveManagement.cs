@@ -48,7 +48,8 @@ namespace Ixlelin.Framework
             var context = new StreamContext { DbName = DbName };
             try
             {
-                return context.DoAsDataTable("SELECT 1 FROM ZNUSERTM WHERE LOGON_ID = @logon", "@logon", ZZLOGON_ID(block)).Rows.Count > 0;
+                return context.DoAsDataTable("SELECT 1 FROM ZZLIVEBLK JOIN ZNUSERTM ON ZNUSERTM.LOGON_ID = ZZLIVEBLK.LOGON_ID WHERE LIVE_BLOCK = @block",
+                    "@block", block ?? "").Rows.Count > 0;
             }
             finally
             {
