@@ -26,8 +26,7 @@ namespace Ixlelin.Framework.Util
 
         public bool getBoolean(string name)
         {
-            bool value;
-            return bool.TryParse(getValue(name), out value) && value;
+            return new XConvert().ToBoolean(getValue(name));
         }
     }
 }
